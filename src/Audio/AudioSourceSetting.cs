@@ -1,0 +1,16 @@
+#region
+
+using UnityEngine;
+using UnityEngine.Audio;
+
+#endregion
+
+namespace PrimeFramework.Audio
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class AudioSourceSetting
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrimeFramework.URP.Transition
+{
+  public interface ITransitioner
+  {
+    float Range { get; set; }
+  }
+}
