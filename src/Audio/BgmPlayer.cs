@@ -107,11 +107,10 @@ namespace PrimeFramework.Audio
             ReturnNoPlayingSource(audioInfo);
             return Observable.Create<Unit>(observer =>
             {
-                // OnError is raised, yet a source is still rented and played below, so the limit
-                // does not stop playback.
                 if (audioInfo.DuplicateSize <= _argument.Pool.Bgm.RentList(audioInfo).Count)
                 {
                     observer.OnError(new Exception($"{audioInfo.DisplayName} MAX_DUPLICATE_SIZE"));
+                    return Disposable.Empty;
                 }
 
                 var source = _argument.Pool.Bgm.Rent(audioInfo);

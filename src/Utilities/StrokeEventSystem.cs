@@ -40,6 +40,7 @@ namespace PrimeFramework.Utilities
       // Only single-touch drags are tracked; a multi-touch start turns the gesture off until
       // EndDrag.
       CanDrag = InputController.TouchCount() == 1;
+      _beginDirection = Direction.None;
 
       if (CanDrag == false)
         return;
@@ -86,8 +87,6 @@ namespace PrimeFramework.Utilities
       // A stroke counts only when its direction changes, so holding one side counts once.
       if (length >= StrokeLength && _beginDirection != direction)
       {
-        // _beginDirection starts as Left, so the first leftward stroke is not counted until a
-        // Right stroke comes first.
         _beginDirection = direction;
 
         switch (direction)

@@ -32,15 +32,16 @@ namespace PrimeFramework.Actor.Operator
         public bool CanBackSurface { get; set; }
 
         /// <summary>
-        /// Leaves CanMove and the scale bounds unchanged and keeps both duplication flags true.
+        /// Leaves the scale bounds unchanged.
         /// </summary>
         public void SetAllBasicOptionDenied()
         {
             this.CanDelete = false;
             this.CanRotate = false;
             this.CanScale = false;
-            this.CanFrontSurface = true;
-            this.CanBackSurface = true;
+            this.CanMove = false;
+            this.CanFrontSurface = false;
+            this.CanBackSurface = false;
         }
 
         /// <summary>

@@ -1,0 +1,9 @@
+namespace PrimeFramework.DI
+{
+    /// <summary>
+    /// Handed to InstallBindings.
+    /// </summary>
+    public class ModuleInject
+    {
+    }
+}
