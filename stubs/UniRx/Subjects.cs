@@ -16,7 +16,7 @@ namespace UniRx
         public static readonly Unit Default = new Unit();
     }
 
-    public sealed class Subject<T> : IObserver<T>, IObservable<T>, IDisposable
+    public sealed class Subject<T> : IObserver<T>, IObservable<T>
     {
         private readonly RxSubjects.Subject<T> _subject = new RxSubjects.Subject<T>();
 
@@ -24,7 +24,6 @@ namespace UniRx
         public void OnError(Exception error) => _subject.OnError(error);
         public void OnCompleted() => _subject.OnCompleted();
         public IDisposable Subscribe(IObserver<T> observer) => _subject.Subscribe(observer);
-        public void Dispose() => _subject.Dispose();
     }
 
     /// <summary>

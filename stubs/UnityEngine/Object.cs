@@ -138,7 +138,6 @@ namespace UnityEngine
     public class MonoBehaviour : Component
     {
         internal bool IsAwake;
-        public bool enabled { get; set; } = true;
     }
 
     /// <summary>
@@ -186,8 +185,6 @@ namespace UnityEngine
         }
 
         public int childCount => Children.Count;
-
-        public Transform GetChild(int index) => Children[index];
 
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
 

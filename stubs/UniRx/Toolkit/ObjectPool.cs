@@ -12,11 +12,6 @@ namespace UniRx.Toolkit
     {
         private readonly Queue<T> _pooled = new Queue<T>();
 
-        /// <summary>
-        /// How many instances wait in the pool.
-        /// </summary>
-        public int Count => _pooled.Count;
-
         protected abstract T CreateInstance();
 
         protected virtual void OnBeforeRent(T instance) => instance.gameObject.SetActive(true);
