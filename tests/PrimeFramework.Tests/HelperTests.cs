@@ -176,7 +176,7 @@ namespace PrimeFramework.Tests
             var output = new StringWriter();
             TextWriter console = Console.Out;
             Console.SetOut(output);
-            DebugRuntime.Log("hello", 2);
+            DebugRuntime.Log("hello");
             Console.SetOut(console);
 
             Assert.StartsWith("hello", output.ToString());

@@ -41,8 +41,8 @@ namespace PrimeFramework.Utilities.Debugging
         }
         
         /// <summary>
-        /// stackNumber counts frames upward from Print itself. Changing how these wrappers call
-        /// Print shifts which frame is reported.
+        /// stackNumber counts frames upward from the Log, LogError or LogWarning that called Print:
+        /// 1 is the method that called it.
         /// </summary>
         [Conditional("DEVELOPMENT_BUILD"), Conditional("UNITY_EDITOR")]
         static void Print(String msg, DebugType type, int stackNumber = 1)
@@ -50,7 +50,7 @@ namespace PrimeFramework.Utilities.Debugging
             var strBuilder = new StringBuilder();
             strBuilder.AppendLine(msg);
 
-            var stackFrame = new StackFrame(stackNumber, true);
+            var stackFrame = new StackFrame(stackNumber + 1, true);
             strBuilder.AppendLine($"Caller : {stackFrame.GetMethod().ReflectedType}/{CallerMember(stackFrame.GetMethod().Name)}");
 
             // The file name is empty when no debug symbols are present. In that case the Path line
