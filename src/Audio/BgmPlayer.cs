@@ -39,12 +39,14 @@ namespace PrimeFramework.Audio
             }
 
             // Only sources rented for this same entry are checked; BGM from another entry keeps
-            // playing.
+            // playing. A source that finished or was paused is returned first, so only a playing
+            // one is faded out.
+            ReturnNoPlayingSource(audioInfo);
             AudioSource nowPlaySource = _argument.Pool.Bgm.RentList(audioInfo).FirstOrDefault();
             if (nowPlaySource != null)
             {
-                // Concat starts playback only after the fade completes; if the fade errors, for
-                // example the source has stopped, the new track never starts.
+                // Concat starts playback only after the fade completes; if the fade errors, the new
+                // track never starts.
                 FadeOutBgmAsObservable(audioInfo, fadeSpeedRate)
                     .Concat(PlayAsObservable(audioInfo)).Subscribe();
             }

@@ -99,12 +99,12 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A zero quaternion, such as default(Quaternion), becomes identity.
+        /// A zero quaternion, such as default(Quaternion), is invalid and stays zero.
         /// </summary>
         internal Quaternion Normalized()
         {
             float length = (float)Math.Sqrt(x * x + y * y + z * z + w * w);
-            return length < 1e-6f ? identity : new Quaternion(x / length, y / length, z / length, w / length);
+            return length < 1e-6f ? this : new Quaternion(x / length, y / length, z / length, w / length);
         }
 
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);

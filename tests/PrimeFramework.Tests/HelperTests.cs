@@ -83,6 +83,7 @@ namespace PrimeFramework.Tests
             Assert.Equal(new[] { 3, 3, 4 }, MathUtility.EqualityShare(3, 10));
             Assert.Equal(4, MathUtility.EqualityShareAt(3, 10, 2));
             Assert.Equal((1, 5, 1), (0.Digit(), 12345.Digit(), 9.Digit()));
+            Assert.Equal((5, 9), ((-12345).Digit(), 999999999.Digit()));
             Assert.True(new LayerMask { value = 0b101 }.Contains(2));
             Assert.False(new LayerMask { value = 0b101 }.Contains(1));
             Assert.Equal(148298089, XxHash.GetHash(0, 0));
@@ -135,6 +136,7 @@ namespace PrimeFramework.Tests
 
             Assert.Same(parent.transform, child.transform.parent);
             Assert.Equal(6f, child.transform.position.x);
+            Assert.Equal(Quaternion.identity, child.transform.localRotation);
             Assert.Same(parent.AddDisallowMultipleComponent<Renderer>(), parent.AddDisallowMultipleComponent<Renderer>());
             Assert.Equal("parent", parent.RemoveCloneName());
             Assert.Throws<ArgumentNullException>(() => parent.ResourceLoad<Camera>("Missing"));

@@ -42,6 +42,11 @@ namespace PrimeFramework.Tests
             Assert.NotSame(first, second);
             Assert.Equal(0.8f, second.volume);
             Assert.False(first.gameObject.activeSelf);
+
+            // Once the source has finished, playing the key again starts it with no fade.
+            second.Stop();
+            sound.Bgm.Play("Title");
+            Assert.Equal(0.8f, Playing(sound).Single().volume);
         }
 
         [Fact]

@@ -8,16 +8,17 @@ namespace PrimeFramework.Utilities.Extends
     public static class GameObjectExtensions
     {
         public static GameObject CreateChild(this GameObject self, string name = "createChild",
-            Vector3 localPosition = default, Quaternion localRotation = default)
+            Vector3 localPosition = default, Quaternion? localRotation = null)
         {
             // The child is parented first, so the position and rotation given are local to self.
+            // Without a rotation the child takes identity.
             var child = new GameObject(name)
             {
                 transform =
                 {
                     parent = self.transform,
                     localPosition = localPosition,
-                    localRotation = localRotation,
+                    localRotation = localRotation ?? Quaternion.identity,
                     localScale = Vector3.one
                 }
             };

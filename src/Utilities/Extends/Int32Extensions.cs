@@ -27,9 +27,9 @@ namespace PrimeFramework.Utilities.Extends
         }
 
         /// <summary>
-        /// Uses floor(log10)+1, so 12345 gives log10 ≈ 4.09, which yields 5. Zero is special-cased
-        /// to 1.
+        /// Uses floor(log10)+1 of the absolute value in double, so 12345 gives log10 ≈ 4.09, which
+        /// yields 5, and a minus sign is not counted. Zero is special-cased to 1.
         /// </summary>
-        public static int Digit(this int self) => self == 0 ? 1 : (int) Mathf.Log10(self) + 1;
+        public static int Digit(this int self) => self == 0 ? 1 : (int) Math.Log10(Math.Abs((double) self)) + 1;
     }
 }

@@ -58,8 +58,9 @@ namespace PrimeFramework.Utilities.Extends
         public static T GetCacheComponent<T>(this MonoBehaviour current, ref T cache)
             where T : Component
         {
-            // Looks up the component on the first call and stores it in the caller's field.
-            return cache ?? (cache = current.GetComponent<T>());
+            // Looks up the component on the first call, or again once the cached one is destroyed
+            // or missing, and stores it in the caller's field.
+            return cache != null ? cache : (cache = current.GetComponent<T>());
         }
 
         public static ParseResult<int> ToInt(this string strings)
