@@ -20,7 +20,7 @@ namespace PrimeFramework.Audio.Config
         /// <summary>
         /// Audioの最小デシベルと同じ値
         /// </summary>
-        private const int MaxDecibel = -80;
+        private const int MinDecibel = -80;
 
         private const string SeMixerName = "SeVol";
         private const string BgmMixerName = "BgmVol";
@@ -74,16 +74,16 @@ namespace PrimeFramework.Audio.Config
 
         private void SetMixerEvent()
         {
-            _saveData.Se.Volume.Subscribe(b =>
+            _saveData.Se.Volume.Subscribe(volume =>
             {
                 AudioMixer audioMixer = this.GetManager<Sound>().AudioMixer;
-                audioMixer.SetFloat(SeMixerName, SoundLerp(b));
+                audioMixer.SetFloat(SeMixerName, SoundLerp(volume));
             }).AddTo(this);
 
-            _saveData.Bgm.Volume.Subscribe(b =>
+            _saveData.Bgm.Volume.Subscribe(volume =>
             {
                 AudioMixer audioMixer = this.GetManager<Sound>().AudioMixer;
-                audioMixer.SetFloat(BgmMixerName, SoundLerp(b));
+                audioMixer.SetFloat(BgmMixerName, SoundLerp(volume));
             }).AddTo(this);
 
             _saveData.Se.Enable.Subscribe(b =>
@@ -136,7 +136,7 @@ namespace PrimeFramework.Audio.Config
         /// </summary>
         private float SoundLerp(float percent)
         {
-            return Mathf.Lerp(MaxDecibel, 0f, percent);
+            return Mathf.Lerp(MinDecibel, 0f, percent);
         }
 
         public class SoundSettingData
