@@ -20,7 +20,7 @@ namespace PrimeFramework.Utilities
 
         private Vector3 _screenPoint;
 
-        private Vector3 _beginPoition;
+        private Vector3 _beginPosition;
 
         private Vector3 _offset;
 
@@ -48,7 +48,7 @@ namespace PrimeFramework.Utilities
             // origin to the pointer.
             _offset = targetGameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(x, y, _screenPoint.z));
 
-            _beginPoition = targetGameObject.transform.position;
+            _beginPosition = targetGameObject.transform.position;
         }
 
         public void Draging(PointerEventData eventData, GameObject targetGameObject)
@@ -57,13 +57,13 @@ namespace PrimeFramework.Utilities
             
             float x = eventData.position.x;
             float y = eventData.position.y;
-            var new_Screen = new Vector3(x, y, _screenPoint.z);
-            Vector3 new_World = Camera.main.ScreenToWorldPoint(new_Screen) + _offset;
+            var newScreenPoint = new Vector3(x, y, _screenPoint.z);
+            Vector3 newWorldPoint = Camera.main.ScreenToWorldPoint(newScreenPoint) + _offset;
 
             // A disabled axis is pinned to the begin position, not to the current position.
-            var newPos = new Vector3(XAxisEnable ? new_World.x : _beginPoition.x,
-                YAxisEnable ? new_World.y : _beginPoition.y,
-                ZAxisEnable ? new_World.z : _beginPoition.z);
+            var newPos = new Vector3(XAxisEnable ? newWorldPoint.x : _beginPosition.x,
+                YAxisEnable ? newWorldPoint.y : _beginPosition.y,
+                ZAxisEnable ? newWorldPoint.z : _beginPosition.z);
 
             targetGameObject.transform.position = newPos;
         }

@@ -36,20 +36,20 @@ namespace PrimeFramework.Utilities
       }
 
       // With Power 0.04 a scale of 1 becomes 1.04 or 0.96 per event.
-      Vector3 dicrease = targetGameObject.transform.localScale * (1 + dir * Power);
+      Vector3 scale = targetGameObject.transform.localScale * (1 + dir * Power);
 
       // If any axis leaves the range, all three axes are reset to the bound, so a non-uniform
       // scale becomes uniform.
-      if (dicrease.x < MinSize || dicrease.y < MinSize || dicrease.z < MinSize)
+      if (scale.x < MinSize || scale.y < MinSize || scale.z < MinSize)
       {
-        dicrease = new Vector3(MinSize, MinSize, MinSize);
+        scale = new Vector3(MinSize, MinSize, MinSize);
       }
-      else if (dicrease.x > MaxSize || dicrease.y > MaxSize || dicrease.z > MaxSize)
+      else if (scale.x > MaxSize || scale.y > MaxSize || scale.z > MaxSize)
       {
-        dicrease = new Vector3(MaxSize, MaxSize, MaxSize);
+        scale = new Vector3(MaxSize, MaxSize, MaxSize);
       }
 
-      targetGameObject.transform.localScale = dicrease;
+      targetGameObject.transform.localScale = scale;
 
       _previousX = curx;
     }

@@ -19,7 +19,7 @@ namespace PrimeFramework.Utilities
     public bool CompleteAndRestart = true;
 
     private Vector3 _screenPoint;
-    private Vector3 _beginPoition;
+    private Vector3 _beginPosition;
     private Vector3 _offset;
 
     private float _lastTimeClick;
@@ -52,7 +52,7 @@ namespace PrimeFramework.Utilities
       // The offset between the object and the pointer, in world space, keeps the drag point fixed
       // relative to the object.
       _offset = targetGameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(curScreenPointX, curScreenPointY, _screenPoint.z));
-      _beginPoition = targetGameObject.transform.position;
+      _beginPosition = targetGameObject.transform.position;
     }
 
     public void Draging(PointerEventData eventData, GameObject targetGameObject)
@@ -75,7 +75,7 @@ namespace PrimeFramework.Utilities
 
       // Distance is measured from where the object was at the start of the drag, not from the last
       // stroke.
-      var dragVector = curWorldPosition - _beginPoition;
+      var dragVector = curWorldPosition - _beginPosition;
 
       var length = dragVector.magnitude;
       // A zero length gives NaN components; a NaN x counts as Right.

@@ -7,14 +7,14 @@ namespace PrimeFramework.Utilities.Cameras {
         /// <summary>
         /// Layer 2 is Unity's built-in Ignore Raycast layer.
         /// </summary>
-        private const int IgnoreLaycasterLayer = 2;
+        private const int IgnoreRaycastLayer = 2;
         
         private Physics2DRaycaster _raycaster;
         
         void Awake() {
             _raycaster = gameObject.AddDisallowMultipleComponent<Physics2DRaycaster>();
             // Every layer except Ignore Raycast gets pointer events.
-            ChangeMask(~(1 << IgnoreLaycasterLayer));
+            ChangeMask(~(1 << IgnoreRaycastLayer));
         }
 
         public void ChangeMask(LayerMask layerMask) {
