@@ -44,7 +44,7 @@ namespace PrimeFramework.Actor.Stationary
         public void SetTemp(Rigidbody2D rigid, bool isSimulated)
         {
             _angularVelocity.x = rigid.angularVelocity;
-            _velocity = (Vector3)rigid.velocity;
+            _velocity = rigid.velocity;
             _isKinematic = rigid.isKinematic;
             _isInitialized = true;
             _isSimulated = isSimulated;

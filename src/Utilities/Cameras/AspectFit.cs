@@ -31,9 +31,7 @@ namespace PrimeFramework.Utilities.Cameras
         public void Fit()
         {
             var camera = GetComponent<Camera>();
-            var orthographicSize = camera.orthographicSize;
-            var num = 1f / Scale;
-            var size = orthographicSize * num;
+            var size = camera.orthographicSize * (1f / Scale);
 
             camera.orthographicSize = size;
             // Raises the camera by half of the size's growth beyond 16 units. A size of 19.5 moves

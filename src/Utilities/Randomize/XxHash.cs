@@ -8,19 +8,19 @@ namespace PrimeFramework.Utilities.Randomize
 		public static int GetHash(int data, int seed)
 		{
 			// The seed is offset by a fixed prime plus 4, the byte length of one int input.
-			uint num = (uint)(seed + 374761393 + 4);
-			num += (uint)data * 3266489917U;
+			uint hash = (uint)(seed + 374761393 + 4);
+			hash += (uint)data * 3266489917U;
 			// This is a rotate left by 17 bits, not a plain shift, so no high bits are lost.
-			num = (num << 17 | num >> 15) * 668265263U;
+			hash = (hash << 17 | hash >> 15) * 668265263U;
 			// The final xor-shift and multiply rounds spread every input bit across the whole
 			// 32-bit result.
-			num ^= num >> 15;
-			num *= 2246822519U;
-			num ^= num >> 13;
-			num *= 3266489917U;
-			num ^= num >> 16;
+			hash ^= hash >> 15;
+			hash *= 2246822519U;
+			hash ^= hash >> 13;
+			hash *= 3266489917U;
+			hash ^= hash >> 16;
 			// The unsigned result is reinterpreted as int, so negative hashes are normal.
-			return (int)num;
+			return (int)hash;
 		}
 	}
 }
